@@ -9,6 +9,10 @@ namespace StationControl
         ClockWiseTurning,
         CounterClockWiseTurning,
         ShortestTurning,
-        ContinueTurning
+        ContinueTurning,
+        右水平,
+        左水平,
+        上垂直,
+        下垂直
     }
 }
