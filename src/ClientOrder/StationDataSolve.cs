@@ -24,7 +24,7 @@ namespace StationControl
                 return "ErrorLength";
             double dvatan2 = Math.Atan2(p2t[2] - p1t[2], Math.Sqrt((p2t[1] - p1t[1]) * (p2t[1] - p1t[1])
                 + (p2t[0] - p1t[0]) * (p2t[0] - p1t[0])));
-            double dva = p2t[1];
+            double dva = p2s[1];
 
             if (Math.Abs(dvatan2 * 180 / Math.PI - dva) > 0)
             {
