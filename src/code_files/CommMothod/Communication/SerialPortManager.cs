@@ -89,6 +89,7 @@ namespace StationControl
             sp.DataReceived += Sp_DataReceived;
 
             this.ReceiveBuffer = new ReceiveBuffer(proType);
+            IsPassiveReceiveBusiness();
         }
 
 
