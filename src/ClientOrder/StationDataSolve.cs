@@ -26,7 +26,7 @@ namespace StationControl
                 + (p2t[0] - p1t[0]) * (p2t[0] - p1t[0])));
             double dva = p2s[1];
 
-            if (Math.Abs(dvatan2 * 180 / Math.PI - dva) > 0)
+            if (Math.Abs(dvatan2 * 180 / Math.PI - dva) * 3600 >= 0.5)
             {
                 return "ErrorHar:" + (Math.Abs(dvatan2 * 180 / Math.PI - dva) * 3600).ToString("f0") + "秒";
             }
@@ -89,8 +89,8 @@ namespace StationControl
             }
 
             //竖直上求测站
-            double dou8a = target1_z - Math.Sin(target1_va) * target1_sd - (target1_high - stationHigh); //目标1测站确定高程
-            double dou9a = target2_z - Math.Sin(target2_va) * target2_sd - (target2_high - stationHigh);//目标2测站确定高程
+            double dou8a = target1_z - Math.Sin(target1_va) * target1_sd + (target1_high - stationHigh); //目标1测站确定高程
+            double dou9a = target2_z - Math.Sin(target2_va) * target2_sd + (target2_high - stationHigh);//目标2测站确定高程
 
             StationPosition[0] = xy[0];
             StationPosition[1] = xy[1];

@@ -9,7 +9,7 @@ namespace StationControl.Tests
         [Fact]
         public void 仪器设置命令()
         {
-            Assert.Equal("/B 1,2,1,-30.0,1,0,2,1,2,0,0,,,,", cmd.CMD_SetInstrumentConst(MeasureDistanceUnit.meters, TempAndAirUnit.F_hPa, CRcorrect.AppLied_K0142, -30, AngleMesUnit.gon, AngleResol.high, VangleDis.Horizontal_90degree, VcircelIndex.Manual, TiltAngCmp.Vertial_Angle_Only, HcircleIndex.Auto, CoorFormat.ENZ));
+            Assert.Equal("/B 1,2,1,-30.0,1,0,2,1,2,0,1,,,,", cmd.CMD_SetInstrumentConst(MeasureDistanceUnit.meters, TempAndAirUnit.F_hPa, CRcorrect.AppLied_K0142, -30, AngleMesUnit.gon, AngleResol.high, VangleDis.Horizontal_90degree, VcircelIndex.Manual, TiltAngCmp.Vertial_Angle_Only, HcircleIndex.Auto, CoorFormat.ENZ));
             Assert.Equal("/Da -100.500,200.250,10.000,,,,", cmd.CMD_SetStationNEZ(-100.5, 200.25, 10));
             Assert.Equal("/De 1.500,1.600,20,1013,,,,", cmd.CMD_SetEnvironment(1.5, 1.6, 20, 1013));
             Assert.Equal("*/PA 2,1,12.5000,7.2500,,,,", cmd.CMD_SetMotorSearchRange(new motor { Search_Method = Search_Method.Turning, AutoTrackingSetting = AutoTrackingSetting.AutoTracking, HSearchRan = 12.5, VSearchRan = 7.25 }));

@@ -59,13 +59,17 @@ namespace StationControl.Tests
                 BlockingCollection<string> replies = new BlockingCollection<string>();
                 Assert.True(manager.Open());
                 Assert.True(opens.TryTake(out bool isOpen, 5000) && isOpen);
-                manager.BegainReceive((sender, bytes) => replies.Add(Encoding.ASCII.GetString(bytes)));
+                // 回调抛出异常后，后面的回复仍要送到
+                manager.BegainReceive((sender, bytes) =>
+                {
+                    replies.Add(Encoding.ASCII.GetString(bytes));
+                    throw new InvalidOperationException();
+                });
 
                 far.Write("Da 1.000,2.000,3.000\r\nO");
-                Thread.Sleep(200);
-                far.Write("K\r\n");
                 Assert.True(replies.TryTake(out string first, 5000));
                 Assert.Equal("Da 1.000,2.000,3.000\r\n", first);
+                far.Write("K\r\n");
                 Assert.True(replies.TryTake(out string second, 5000));
                 Assert.Equal("OK\r\n", second);
 

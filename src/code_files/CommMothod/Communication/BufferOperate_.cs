@@ -20,7 +20,10 @@ namespace StationControl
                 switch (receiveBuffer.ProType)
                 {
                     case ProtocolType.Sta:
-                        STA_Produce(receiveBuffer, completeReplys);
+                        lock ("AddQueue")
+                        {
+                            STA_Produce(receiveBuffer, completeReplys);
+                        }
                         break;
 
                     default:

@@ -106,29 +106,35 @@ namespace StationControl
                 if (this.ReceiveBuffer.BufferQueue == null) { return; }
 
                 isHandleData = true;
-                if (this.ReceiveBuffer.BufferQueue.Count > 0)
+                try
                 {
-                    List<List<byte>> completeReplys = bufferOperate.GetCompleteReply(this.ReceiveBuffer);
-
-                    foreach (List<byte> item in completeReplys)
+                    if (this.ReceiveBuffer.BufferQueue.Count > 0)
                     {
-                        if (item.Count > 0)
+                        List<List<byte>> completeReplys = bufferOperate.GetCompleteReply(this.ReceiveBuffer);
+
+                        foreach (List<byte> item in completeReplys)
                         {
-                            if (receiveCallBack != null)
+                            if (item.Count > 0)
                             {
-                                receiveCallBack(this, item.ToArray<byte>());
-                            }
-                            else
-                            {
-                                if (passiveReceiveCallBack != null)
+                                if (receiveCallBack != null)
                                 {
-                                    passiveReceiveCallBack(this, item.ToArray<byte>());
+                                    receiveCallBack(this, item.ToArray<byte>());
+                                }
+                                else
+                                {
+                                    if (passiveReceiveCallBack != null)
+                                    {
+                                        passiveReceiveCallBack(this, item.ToArray<byte>());
+                                    }
                                 }
                             }
                         }
                     }
                 }
-                isHandleData = false;
+                finally
+                {
+                    isHandleData = false;
+                }
             }
         }
 
@@ -202,10 +208,7 @@ namespace StationControl
                 byte[] bytes = new byte[bytesNumber];
                 sp.Read(bytes, 0, bytesNumber);
                 if (bytes.Length == 0) { return; }
-                ThreadPool.QueueUserWorkItem((object state) =>
-                {
-                    bufferOperate.AddQueue(this.ReceiveBuffer, bytes);
-                });
+                bufferOperate.AddQueue(this.ReceiveBuffer, bytes);
             }
 
             catch { }

@@ -214,7 +214,7 @@ namespace StationControl
         /// </summary>
         public string CMD_SetInstrumentConst(MeasureDistanceUnit MeasureDistanceUnit, TempAndAirUnit tempAndAirUnit, CRcorrect CRcorrect, double PrismConst, AngleMesUnit AngleMesUnit, AngleResol AngleResol, VangleDis VangleDis, VcircelIndex VcircelIndex, TiltAngCmp TiltAngCmp, HcircleIndex HcircleIndex, CoorFormat CoorFormat)
         {
-            return string.Format("/B {0},{1},{2},{3:f1},{4},{5},{6},{7},{8},{9},0,,,,", (int)MeasureDistanceUnit, (int)tempAndAirUnit, (int)CRcorrect, PrismConst, (int)AngleMesUnit, (int)AngleResol, (int)VangleDis, (int)VcircelIndex, (int)TiltAngCmp, (int)HcircleIndex, (int)CoorFormat);
+            return string.Format("/B {0},{1},{2},{3:f1},{4},{5},{6},{7},{8},{9},{10},,,,", (int)MeasureDistanceUnit, (int)tempAndAirUnit, (int)CRcorrect, PrismConst, (int)AngleMesUnit, (int)AngleResol, (int)VangleDis, (int)VcircelIndex, (int)TiltAngCmp, (int)HcircleIndex, (int)CoorFormat);
         }
         /// <summary>
         /// 设置棱镜常数
