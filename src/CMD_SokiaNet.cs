@@ -732,7 +732,7 @@ namespace StationControl
             double Fen = (tempJiao - Du) * 60;
             int IFen = Convert.ToInt32(Math.Floor(Fen));
             double Miao = (Fen - IFen) * 60;
-            int IMio = Convert.ToInt32(Math.Floor(Miao));
+            int IMiao = Convert.ToInt32(Math.Floor(Miao));
             string Position = "";
             //如果度大于360减360
             if (Du >= 360)
@@ -762,13 +762,13 @@ namespace StationControl
                 Position += IFen;
             }
 
-            if (IMio < 10)
+            if (IMiao < 10)
             {
-                Position = Position + "0" + IMio;
+                Position = Position + "0" + IMiao;
             }
             else
             {
-                Position += IMio;
+                Position += IMiao;
             }
 
 

@@ -29,11 +29,11 @@ namespace StationControl
 
             set
             {
-                string tempSIMID = GUID;
+                string oldGuid = GUID;
                 guid = value;
                 if (guidChangedCallBack != null)
                 {
-                    guidChangedCallBack(this, CommName, GUID, tempSIMID);
+                    guidChangedCallBack(this, CommName, GUID, oldGuid);
                 }
             }
         }
@@ -184,13 +184,13 @@ namespace StationControl
         public IsPassiveReceiveCallBack IsPassiveReceiveCallBack { get; set; }
         private void IsPassiveReceiveBusiness()
         {
-            this.IsPassiveReceiveCallBack = delegate(ICommunication senders, byte[] completeReplys, bool isPassiveReceive)
+            this.IsPassiveReceiveCallBack = delegate(ICommunication sender, byte[] completeReply, bool isPassiveReceive)
             {
                 if (!isPassiveReceive)
                 {
                     if (receiveCallBack != null)
                     {
-                        receiveCallBack(this, completeReplys);
+                        receiveCallBack(this, completeReply);
                     }
                 }
                 else

@@ -31,9 +31,9 @@ namespace StationControl
                 return "ErrorHar:" + (Math.Abs(dvatan2 * 180 / Math.PI - dva) * 3600).ToString("f0") + "秒";
             }
             StationPosition = p1t;
-            double ierj = Math.Atan2(p2t[1] - p1t[1], p2t[0] - p1t[0]);
-            double ieoi = p2s[0] * Math.PI / 180;
-            Angle = ierj - ieoi;
+            double backsightAzimuth = Math.Atan2(p2t[1] - p1t[1], p2t[0] - p1t[0]);
+            double backsightDirection = p2s[0] * Math.PI / 180;
+            Angle = backsightAzimuth - backsightDirection;
             if (Angle > Math.PI * 2) Angle -= Math.PI * 2;
             if (Angle < 0) Angle += Math.PI * 2;
 
@@ -70,31 +70,31 @@ namespace StationControl
             double target2_x, double target2_y, double target2_z,
             double target2_ha, double target2_va, double target2_sd, double target2_high)
         {
-            double dou3 = target2_ha - target1_ha;
-            if (dou3 < 0) dou3 += Math.PI * 2;
-            else if (dou3 > Math.PI * 2) dou3 -= Math.PI * 2;
+            double includedAngle = target2_ha - target1_ha;
+            if (includedAngle < 0) includedAngle += Math.PI * 2;
+            else if (includedAngle > Math.PI * 2) includedAngle -= Math.PI * 2;
 
-            double dou5h = Math.Cos(target1_va) * target1_sd;//目标1可见的平距，远方无棱镜会有偏差
-            double dou6h = Math.Cos(target2_va) * target2_sd;
+            double target1_hd = Math.Cos(target1_va) * target1_sd;//目标1可见的平距，远方无棱镜会有偏差
+            double target2_hd = Math.Cos(target2_va) * target2_sd;
 
             double[] xy = new double[2];//求目标交会点坐标
 
-            if (dou3 > Math.PI)//外角
+            if (includedAngle > Math.PI)//外角
             {
-                linearIntersection_cw(out xy, target2_x, target2_y, dou6h, target1_x, target1_y, dou5h);
+                linearIntersection_cw(out xy, target2_x, target2_y, target2_hd, target1_x, target1_y, target1_hd);
             }
             else
             {
-                linearIntersection_cw(out xy, target1_x, target1_y, dou5h, target2_x, target2_y, dou6h);
+                linearIntersection_cw(out xy, target1_x, target1_y, target1_hd, target2_x, target2_y, target2_hd);
             }
 
             //竖直上求测站
-            double dou8a = target1_z - Math.Sin(target1_va) * target1_sd + (target1_high - stationHigh); //目标1测站确定高程
-            double dou9a = target2_z - Math.Sin(target2_va) * target2_sd + (target2_high - stationHigh);//目标2测站确定高程
+            double stationZ1 = target1_z - Math.Sin(target1_va) * target1_sd + (target1_high - stationHigh); //目标1测站确定高程
+            double stationZ2 = target2_z - Math.Sin(target2_va) * target2_sd + (target2_high - stationHigh);//目标2测站确定高程
 
             StationPosition[0] = xy[0];
             StationPosition[1] = xy[1];
-            StationPosition[2] = (dou8a + dou9a) / 2;
+            StationPosition[2] = (stationZ1 + stationZ2) / 2;
         }
         #endregion 根据测回法下的水平角，竖直角，斜距求测站坐标
 
@@ -107,15 +107,15 @@ namespace StationControl
             coor = new double[2];
             if (ya == yb) yb += 1e-12;
 
-            double dou = Math.PI / 2 - Math.Atan2(xb - xa, yb - ya);
-            if (dou < 0) dou += Math.PI * 2;
+            double azimuth_ab = Math.PI / 2 - Math.Atan2(xb - xa, yb - ya);
+            if (azimuth_ab < 0) azimuth_ab += Math.PI * 2;
 
             double A = dist_a, B = dist_b, C = Math.Sqrt((xa - xb) * (xa - xb) + (ya - yb) * (ya - yb));
             double c = A * Math.Cos(Math.Acos((C * C + A * A - B * B) / (2 * A * C)));
             double h = Math.Sqrt(A * A - c * c); 
 
-            coor[0] = xa + c * Math.Cos(dou) - h * Math.Sin(dou);
-            coor[1] = ya + c * Math.Sin(dou) + h * Math.Cos(dou);
+            coor[0] = xa + c * Math.Cos(azimuth_ab) - h * Math.Sin(azimuth_ab);
+            coor[1] = ya + c * Math.Sin(azimuth_ab) + h * Math.Cos(azimuth_ab);
         }
         #endregion 根据两个已知点的方位角和间距，求未知点坐标
     }
