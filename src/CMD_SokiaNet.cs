@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace StationControl
@@ -365,18 +364,12 @@ namespace StationControl
         /// <returns></returns>
         public string CMD_TurnToPosition(string Har, string Var)
         {
-            string tempHar = DHAPosition(Har);
-            string tempVar = DHAPosition(Var);
-            string TurnToPositionCMD = string.Format("*DHA{0}VA{1},,,,", tempHar, tempVar);
-            return TurnToPositionCMD;
+            return string.Format("*DHA{0}VA{1},,,,", DHAPosition(Har), DHAPosition(Var));
         }
 
         public string CMD_TurnRange(double dH, double dV)
         {
-            string tempdH = DHIRange(dH);
-            string tempdV = DHIRange(dV);
-            string TurnToPositionCMD = string.Format("*DHI{0}VI{1},,,,", tempdH, tempdV);
-            return TurnToPositionCMD;
+            return string.Format("*DHI{0}VI{1},,,,", DHIRange(dH), DHIRange(dV));
         }
 
         /// <summary>
@@ -811,9 +804,7 @@ namespace StationControl
         /// <returns></returns>
         static public string ChangeDoubleToString(double DATA)
         {
-            string Angle = DATA.ToString("F3");
-
-            return Angle;
+            return DATA.ToString("F3");
         }
 
         public bool Is_GetIntrumentID(string Receive, ref string Xinghao, ref string ID)

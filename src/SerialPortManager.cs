@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
-using System.Linq;
-using System.Threading;
 using System.Timers;
 
 namespace StationControl
@@ -16,7 +14,7 @@ namespace StationControl
         private ReceiveCallBack receiveCallBack;
         private ReceiveCallBack passiveReceiveCallBack;
 
-        private System.Timers.Timer timer = new System.Timers.Timer();
+        private Timer timer = new Timer();
         /// <summary>
         /// 是否正在处理数据
         /// </summary>
@@ -55,7 +53,7 @@ namespace StationControl
 
         BufferOperate bufferOperate = new BufferOperate();
 
-        System.IO.Ports.SerialPort sp;
+        SerialPort sp;
 
 
         /// <summary>
@@ -69,7 +67,7 @@ namespace StationControl
         /// <param name="guid">该串口客户端唯一标识</param>
         public SerialPortManager(ProtocolType proType, SerialPortParmeter spParam, OpenCallBack openCallBack, GUIDChangedCallBack guidChangedCallBack, string commName, string guid)
         {
-            timer.Elapsed += new ElapsedEventHandler(Timer_Elapsed);
+            timer.Elapsed += Timer_Elapsed;
             timer.Interval = 50;
             timer.Start();
 
@@ -118,13 +116,13 @@ namespace StationControl
                             {
                                 if (receiveCallBack != null)
                                 {
-                                    receiveCallBack(this, item.ToArray<byte>());
+                                    receiveCallBack(this, item.ToArray());
                                 }
                                 else
                                 {
                                     if (passiveReceiveCallBack != null)
                                     {
-                                        passiveReceiveCallBack(this, item.ToArray<byte>());
+                                        passiveReceiveCallBack(this, item.ToArray());
                                     }
                                 }
                             }
